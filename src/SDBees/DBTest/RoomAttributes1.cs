@@ -90,10 +90,11 @@ namespace SDBees.DBTest {
 			if (database != null) {
 				Error error = null;
 
-				// Unlike Room, creation errors are not shown here.
 				if (!database.TableExists(gTable.Name, ref error)) {
 					database.CreateTable(gTable, ref error);
 				}
+
+				Error.Display("Raumattribute Tabelle Erzeugen", error);
 			}
 		}
 
