@@ -43,8 +43,7 @@ namespace SDBees.DBTest {
 			SetFromObject();
 		}
 		private void bnOK_Click(object sender, EventArgs e) {
-			bool b = SetToObject();
-			if (b) {
+			if (SetToObject()) {
 				DialogResult = DialogResult.OK;
 				Close();
 			}
@@ -95,7 +94,7 @@ namespace SDBees.DBTest {
 			column.Name = name;
 			mColumns.Add(column);
 
-			ListViewItem item = lvColumns.Items.Add(column.Name, 2);
+			lvColumns.Items.Add(column.Name, 2);
 		}
 		#endregion
 
@@ -124,7 +123,7 @@ namespace SDBees.DBTest {
 		private bool SetToObject() {
 			if (mTable != null) {
 				mTable.Name = ebName.Text;
-				return mTable.Name != "" ? true : false;
+				return mTable.Name != "";
 			}
 			else return false;
 		}
