@@ -76,13 +76,13 @@ namespace SDBees.DBTest {
 
 				column = new Column();
 				column.Name = "circumference";
-				column.Type = SDBees.DB.DbType.DECIMAL;
+				column.Type = DbType.DECIMAL;
 				column.Flags = 0;
 				gTable.Columns.Add(column);
 
 				column = new Column();
 				column.Name = "heating_load";
-				column.Type = SDBees.DB.DbType.DECIMAL;
+				column.Type = DbType.DECIMAL;
 				column.Flags = 0;
 				gTable.Columns.Add(column);
 			}

@@ -59,15 +59,15 @@ namespace SDBees.DBTest {
 				room.Name = "Raum Nr. " + i.ToString();
 				room.Save(ref error);
 
-				RoomAttributes1 room1 = new RoomAttributes1();
-				room1.Database = Database;
+				RoomAttributes1 roomAttributes = new RoomAttributes1();
+				roomAttributes.Database = Database;
 				// The attribute row reuses the room's id, which is only valid because Room reloads
 				// its id on insert.
-				room1.Id = room.Id;
-				room1.Area = 7 * i;
-				room1.Circumference = 12.25 * i;
-				room1.HeatingLoad = 17.233 * i;
-				room1.Save(ref error);
+				roomAttributes.Id = room.Id;
+				roomAttributes.Area = 7 * i;
+				roomAttributes.Circumference = 12.25 * i;
+				roomAttributes.HeatingLoad = 17.233 * i;
+				roomAttributes.Save(ref error);
 			}
 			UpdateRoomListBox();
 			Error.Display("Raum erzeugen", error);
